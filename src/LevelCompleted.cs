@@ -14,7 +14,7 @@ public class LevelCompleted : MonoBehaviour {
 	}
 
 	void OnTriggerEnter2D (Collider2D col) {
-		if (col.gameObject.tag == "Player" && pressed == false) {
+		if ((col.gameObject.tag == "Player1" || col.gameObject.tag == "Player2") && pressed == false) {
 			// The latch makes each pad count toward completion only once.
 			pressed = true;
 			comp.CompletedLevel();

@@ -111,4 +111,19 @@ public class LevelTests {
 		Assert.False(Host.Frame());
 		Assert.Equal(at, player1.position);
 	}
+
+	[Fact]
+	public void ThreeDifferentLevelPadsMoveTheCompletionObject () {
+		Walk("w", 8);
+		Walk("s", 1);
+		Walk("w", 1);
+		Walk("LeftArrow", 8);
+		Assert.Equal(new Vector3(0, 6, 0), Program.completion.position);
+		Walk("s", 11);
+		Assert.Equal(0.1f, Program.completion.position.x, 4);
+		for (int i = 0; i < 100; i++) {
+			Host.Frame();
+		}
+		Assert.Equal(new Vector3(10, 6, 0), Program.completion.position);
+	}
 }
