@@ -145,8 +145,9 @@ namespace UnityEngine {
 		public override int GetHashCode () => (x, y, z).GetHashCode();
 
 		public static Vector3 MoveTowards (Vector3 current, Vector3 target, float maxDistanceDelta) {
-			float distance = (target - current).magnitude;
-			return distance <= maxDistanceDelta ? target : current + (target - current) * (maxDistanceDelta / distance);
+			Vector3 gap = target - current;
+			float distance = gap.magnitude;
+			return distance <= maxDistanceDelta ? target : current + gap * (maxDistanceDelta / distance);
 		}
 
 		// A critically damped spring toward target over Time.deltaTime, its speed kept in velocity.
